@@ -5,7 +5,6 @@ using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Input;
 using Models;
-using SpaceGame;
 using Xunit;
 
 namespace SpaceGame.Tests
