@@ -56,8 +56,7 @@ namespace Models
 
         public void MoveDown(int SCREENHEIGHT, Spaceship spaceship)
         {
-            // Uses Width (32), not Height (16), so the lower limit is screen height minus 32.
-            if (spaceship.Position.Y < SCREENHEIGHT - Width)
+            if (spaceship.Position.Y < SCREENHEIGHT - Height)
             {
                 spaceship.Position = new Vector2(spaceship.Position.X, spaceship.Position.Y + spaceship.Speed);
             }

@@ -490,7 +490,7 @@ namespace SpaceGame
                 {
                     // One laser can damage every Woy it overlaps in this pass, since its removal
                     // is only queued.
-                    if ( woy.HiddenBy(laser.Rectangle))
+                    if ( woy.HiddenBy(laser.Rectangle) && !explodingWoys.Contains(woy))
                     {
                         woy.CurrentHealthPoints -= laser.Damage;
                             if ( woy.CurrentHealthPoints <= 0 )
@@ -679,7 +679,7 @@ namespace SpaceGame
                 foreach (Greg greg in gregList)
                 {
                     // As with Woys, one laser can hit several Gregs before its queued removal.
-                    if (greg.HiddenBy(laser.Rectangle))
+                    if (greg.HiddenBy(laser.Rectangle) && !explodingGregs.Contains(greg))
                     {
                         greg.CurrentHealthPoints -= laser.Damage;
                         if (greg.CurrentHealthPoints <= 0)

@@ -112,6 +112,9 @@ namespace SpaceGame.Tests
             Call("CollisionLaserWoy");
             Assert.Same(Get<Texture2D>("ufo_explosion"), woy.Texture);
             Assert.Equal(10.0, Get<double>("currentScore"));
+            Call("CollisionLaserWoy");
+            Assert.Equal(10.0, Get<double>("currentScore"));
+            Assert.Single(Get<List<Woy>>("explodingWoys"));
 
             Greg.InitDiff(1);
             AddGreg(new Vector2(300, 300));
@@ -120,6 +123,9 @@ namespace SpaceGame.Tests
             lasers[1].Position = new Vector2(310, 310);
             Call("CollisionLaserGreg");
             Assert.Equal(15.0, Get<double>("currentScore"));
+            Call("CollisionLaserGreg");
+            Assert.Equal(15.0, Get<double>("currentScore"));
+            Assert.Single(Get<List<Greg>>("explodingGregs"));
 
             for (int i = 0; i < 19; i++)
             {

@@ -57,9 +57,9 @@ namespace SpaceGame.Tests
 
             ship.MoveDown(Game1.SCREENHEIGHT, ship);
             Assert.Equal(705, ship.Position.Y);
-            ship.Position = new Vector2(0, 768);
+            ship.Position = new Vector2(0, 784);
             ship.MoveDown(Game1.SCREENHEIGHT, ship);
-            Assert.Equal(768, ship.Position.Y);
+            Assert.Equal(784, ship.Position.Y);
         }
 
         [Fact]
