@@ -64,7 +64,7 @@ namespace SpaceGame
         /// per second, 300 is about 5 s and 2700 about 45 s.
         /// </summary>
         private int counterOfUpdates = 0;
-        private int counterSpwanWoys = 0;
+        private int counterSpawnWoys = 0;
         private int counterExplosionIntervall = 0;
         private int counterSpawnPowerUps = 0;
         private int counterDeletePopUps = 0;
@@ -229,7 +229,7 @@ namespace SpaceGame
                     SpawnWoys();
                     SpawnPowerUps();
                     SpawnGregs();
-                    RemoveLaserOufOfSpace();
+                    RemoveLaserOutOfSpace();
                     RemoveWoyOutOfSpace();
                     RemoveGregOutOfSpace();
                     RemoveModels();
@@ -375,7 +375,7 @@ namespace SpaceGame
             counterExplosionIntervall = 0;
             counterOfUpdates = 0;
             counterSpawnPowerUps = 0;
-            counterSpwanWoys = 0;
+            counterSpawnWoys = 0;
             currentLives = 3;
         }
 
@@ -402,7 +402,7 @@ namespace SpaceGame
         {
             // The check runs before the increment. The first Woy comes on the 101st update, then
             // one every 100 updates.
-            if ( counterSpwanWoys == 100 )
+            if ( counterSpawnWoys == 100 )
             {
                 woy = new Woy();
                 // X stays 32 pixels clear of the right edge. Y of -50 starts the Woy above the
@@ -410,12 +410,12 @@ namespace SpaceGame
                 woy.Position = new Vector2(Calculations.RandomNumber(0, SCREENWIDTH - 32), -50);
                 woy.Texture = ufoTexture;
                 woyList.Add( woy );
-                counterSpwanWoys = 0;
+                counterSpawnWoys = 0;
             }
-            counterSpwanWoys++;
+            counterSpawnWoys++;
         }
          
-        private void RemoveLaserOufOfSpace()
+        private void RemoveLaserOutOfSpace()
         {
             foreach ( Laser laser in laserList )
             {
