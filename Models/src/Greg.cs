@@ -73,7 +73,7 @@ namespace Models
 
         public Rectangle Rectangle
         {
-            get { return new Rectangle(System.Convert.ToInt16(Position.X), System.Convert.ToInt16(Position.Y), 32, 32); }
+            get { return new Rectangle(System.Convert.ToInt16(Position.X), System.Convert.ToInt16(Position.Y), Width, Height); }
         }
     }
 }

@@ -28,7 +28,7 @@ namespace Models
         public Rectangle Rectangle
         {
             // The stored rectangle field is ignored; the box always comes from Position.
-            get { return new Rectangle(System.Convert.ToInt16(Position.X), System.Convert.ToInt16(Position.Y), 20, 20); }
+            get { return new Rectangle(System.Convert.ToInt16(Position.X), System.Convert.ToInt16(Position.Y), Width, Height); }
             set { rectangle = value; }
         }
     }

@@ -407,7 +407,7 @@ namespace SpaceGame
                 woy = new Woy();
                 // X stays 32 pixels clear of the right edge. Y of -50 starts the Woy above the
                 // visible area.
-                woy.Position = new Vector2(Calculations.RandomNumber(0, SCREENWIDTH - 32), -50);
+                woy.Position = new Vector2(Calculations.RandomNumber(0, SCREENWIDTH - Woy.Width), -50);
                 woy.Texture = ufoTexture;
                 woyList.Add( woy );
                 counterSpawnWoys = 0;
@@ -607,7 +607,7 @@ namespace SpaceGame
             if (counterSpawnPowerUps == 2700)
             {
                 powerUp = new PowerUp();
-                powerUp.Position = new Vector2(Calculations.RandomNumber(0, SCREENWIDTH - 20), -50);
+                powerUp.Position = new Vector2(Calculations.RandomNumber(0, SCREENWIDTH - PowerUp.Width), -50);
                 int random = Calculations.RandomNumber(1, 4);           //Number of PowerUps!!!!!
                 // Each case sets the texture and CurrentItem that the collision and stop code
                 // switch on.
@@ -664,7 +664,7 @@ namespace SpaceGame
             if (counterSpawnGregs == 200)
             {
                 greg = new Greg();
-                greg.Position = new Vector2(Calculations.RandomNumber(0, SCREENWIDTH - 32), -50);
+                greg.Position = new Vector2(Calculations.RandomNumber(0, SCREENWIDTH - Greg.Width), -50);
                 greg.Texture = gregTexture;
                 gregList.Add(greg);
                 counterSpawnGregs = 0;
